@@ -1,0 +1,10 @@
+namespace PhoneTaxationStrategy
+{
+    public abstract class TaxationStrategy
+    {
+        /// <summary>
+        /// Returns the tax owed on money; substart is an extra amount removed first.
+        /// </summary>
+        public abstract double GetTaxation(double money, double substart);
+    }
+}
