@@ -51,10 +51,10 @@ namespace PhoneTaxationStrategy
             if (money > 20000) // 10% от (доход - 20 000)
             {
                 tax += (money <= 50000 ? (money - 20000) * 0.1
-                    : (money - 50000) * 0.2); // 20% от (доход - 50 000)
+                    : 3000 + (money - 50000) * 0.2); // 3 000 + 20% от (доход - 50 000)
             }
 
-            return tax;
+            return tax < 0 ? 0 : tax;
         }
     }
 
@@ -113,9 +113,9 @@ namespace PhoneTaxationStrategy
     {
         public override double GetTaxation(double money, double substart = 0)
         {
-            // Above 4000 nothing is deducted.
-            money = money <= 4000 ? money - 800 : money;
-            return money * 0.2;
+            // Above 4000, 20% is deducted.
+            money = money <= 4000 ? money - 800 : money * 0.8;
+            return money < 0 ? 0 : money * 0.2;
         }
     }
 }
