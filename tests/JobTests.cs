@@ -61,6 +61,7 @@ namespace PhoneTaxation.Tests
         [Theory]
         [InlineData(0, "10000", "1000", 9455, 545)]
         [InlineData(1, "10000", "", 8400, 1600)]
+        [InlineData(2, "10000", "", 8880, 1120)]
         [InlineData(3, "10000", "", 8400, 1600)]
         [InlineData(4, "3000", "", 2560, 440)]
         [InlineData(5, "10000", "", 8000, 2000)]

@@ -58,6 +58,16 @@ namespace PhoneTaxationStrategy
         }
     }
 
+    public class RemunerationTaxation : TaxationStrategy
+    {
+        public override double GetTaxation(double money, double substart = 0)
+        {
+            // Deducted as in ServiceTaxation; the 20% tax is then reduced by 30%.
+            money = money <= 4000 ? money - 800 : money * 0.8;
+            return money < 0 ? 0 : money * 0.2 * 0.7;
+        }
+    }
+
     public class TaxationContext
     {
         public TaxationStrategy strategy { get; private set; }
