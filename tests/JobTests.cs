@@ -58,6 +58,16 @@ namespace PhoneTaxation.Tests
             Assert.Equal(buttonTop, Find<Button>("btnCalculator").Margin.Top);
         }
 
+        [Fact]
+        public void GoingBackAndTappingTheSameEntryOpensItAgain()
+        {
+            Find<ListBox>("lbTaxation").SelectedIndex = 1;
+            app.RootFrame.GoBack();
+            Find<ListBox>("lbTaxation").SelectedIndex = 1;
+            Assert.IsType<PageMoney>(Page);
+            Assert.Equal("劳务报酬所得", Find<TextBlock>("PageTitle").Text);
+        }
+
         [Theory]
         [InlineData(0, "10000", "1000", 9455, 545)]
         [InlineData(1, "10000", "", 8400, 1600)]

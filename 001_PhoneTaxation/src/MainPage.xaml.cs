@@ -17,15 +17,20 @@ namespace PhoneTaxation
         /// <summary>
         /// The two type names go to PageMoney in the query string. There they select a calculation
         /// strategy and a LayControls subclass.
+        /// The selection is then cleared, so that the same entry can be tapped again on coming back;
+        /// clearing raises this handler with no added item.
         /// </summary>
         private void lbTaxation_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+                return;
             Taxation taxation = e.AddedItems[0] as Taxation;
             if (taxation != null)
             {
                 // The names go in unescaped, so they must remain plain class names with no
                 // query-string characters.
                 Navigate(string.Format("/Views/PageMoney.xaml?taxationType={0}&layType={1}", taxation.TaxationTypeName, taxation.ExplainTypeName));
+                lbTaxation.SelectedIndex = -1;
             }
         }
 

@@ -47,16 +47,21 @@ namespace System.Windows.Controls
         public IEnumerable ItemsSource { get; set; }
         public string DisplayMemberPath { get; set; }
         public event SelectionChangedEventHandler SelectionChanged;
+        int selectedIndex = -1;
 
         /// <summary>
-        /// Setting it, as a tap on an entry does, raises SelectionChanged with that entry.
+        /// Setting it, as a tap on an entry does, raises SelectionChanged with that entry (none for -1), but only when
+        /// the selection changes: the entry stays selected until it is set again.
         /// </summary>
         public int SelectedIndex
         {
             set
             {
-                object item = ItemsSource.Cast<object>().ElementAt(value);
-                Application.Dispatch(() => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(new[] { item })));
+                if (value == selectedIndex)
+                    return;
+                selectedIndex = value;
+                object[] added = value < 0 ? new object[0] : new[] { ItemsSource.Cast<object>().ElementAt(value) };
+                Application.Dispatch(() => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(added)));
             }
         }
     }
