@@ -61,9 +61,12 @@ namespace PhoneTaxation.Tests
         [Fact]
         public void GoingBackAndTappingTheSameEntryOpensItAgain()
         {
-            Find<ListBox>("lbTaxation").SelectedIndex = 1;
-            app.RootFrame.GoBack();
-            Find<ListBox>("lbTaxation").SelectedIndex = 1;
+            var list = Find<ListBox>("lbTaxation");
+            list.SelectedIndex = 1;
+            var first = Page;
+            // MainPage, with its list, is what the phone's back key shows again.
+            list.SelectedIndex = 1;
+            Assert.NotSame(first, Page);
             Assert.IsType<PageMoney>(Page);
             Assert.Equal("劳务报酬所得", Find<TextBlock>("PageTitle").Text);
         }

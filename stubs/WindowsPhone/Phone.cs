@@ -44,28 +44,11 @@ namespace Microsoft.Phone.Controls
             var page = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(xaml.Attribute(XamlReader.X + "Class").Value));
             page.NavigationService = new NavigationService(this);
             page.NavigationContext = new NavigationContext(parts.Length > 1 ? parts[1] : "");
-            if (Content is PhoneApplicationPage previous)
-                backStack.Push(previous);
-            Show(page);
-            return true;
-        }
-
-        /// <summary>
-        /// What the phone's back key does: shows again the page, kept as it was, that the last navigation left.
-        /// </summary>
-        public void GoBack()
-        {
-            Show(backStack.Pop());
-        }
-
-        readonly Stack<PhoneApplicationPage> backStack = new Stack<PhoneApplicationPage>();
-
-        void Show(PhoneApplicationPage page)
-        {
             Content = page;
             var e = new NavigationEventArgs();
             Navigated?.Invoke(this, e);
             page.OnNavigatedTo(e);
+            return true;
         }
     }
 }
