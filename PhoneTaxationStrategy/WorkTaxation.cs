@@ -45,13 +45,13 @@ namespace PhoneTaxationStrategy
     {
         public override double GetTaxation(double money, double substart = 0)
         {
-            // Отнять ТОЛЬКО РАЗ
-            money = money <= 4000 ? money - 800 : money * 0.8; // 20% от проибыли
+            // Deduct once: 800 up to 4000, 20% above.
+            money = money <= 4000 ? money - 800 : money * 0.8;
             double tax = money * 0.2;
-            if (money > 20000) // 10% от (доход - 20 000)
+            if (money > 20000) // a further 10% on the part above 20000
             {
                 tax += (money <= 50000 ? (money - 20000) * 0.1
-                    : 3000 + (money - 50000) * 0.2); // 3 000 + 20% от (доход - 50 000)
+                    : 3000 + (money - 50000) * 0.2); // 3000, and a further 20% on the part above 50000
             }
 
             return tax < 0 ? 0 : tax;
