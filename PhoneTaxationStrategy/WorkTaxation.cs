@@ -18,11 +18,11 @@ namespace PhoneTaxationStrategy
             this.start = start;
         }
 
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
-            // The threshold start and the caller's substart are both taken off before any bracket
+            // The threshold start and the caller's subtract are both taken off before any bracket
             // is looked up.
-            double realMoney = money - start - substart;
+            double realMoney = money - start - subtract;
             // Tax holds ascending bracket upper limits, parallel to TaxRate and needToSubtract.
             // The last limit is Double.MaxValue, so a bracket always matches for real numbers.
             for (int i = 0; i < this.Tax.Length; i++)
@@ -43,7 +43,7 @@ namespace PhoneTaxationStrategy
 
     public class ServiceTaxation : TaxationStrategy
     {
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
             // Deduct once: 800 up to 4000, 20% above.
             money = money <= 4000 ? money - 800 : money * 0.8;
@@ -60,7 +60,7 @@ namespace PhoneTaxationStrategy
 
     public class RemunerationTaxation : TaxationStrategy
     {
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
             // Deducted as in ServiceTaxation; the 20% tax is then reduced by 30%.
             money = money <= 4000 ? money - 800 : money * 0.8;
@@ -79,9 +79,9 @@ namespace PhoneTaxationStrategy
             this.strategy = (TaxationStrategy)System.Reflection.Assembly.Load("PhoneTaxationStrategy").CreateInstance("PhoneTaxationStrategy." + typeName);
         }
 
-        public double GetTaxation(double money, double substart)
+        public double GetTaxation(double money, double subtract)
         {
-            return this.strategy.GetTaxation(money, substart);
+            return this.strategy.GetTaxation(money, subtract);
         }
     }
 
@@ -95,10 +95,10 @@ namespace PhoneTaxationStrategy
 
     public class BusinessTaxation : SelfEmployedTaxation
     {
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
-            // substart is scaled by 2000 before being subtracted.
-            return base.GetTaxation(money, substart * 2000);
+            // subtract is scaled by 2000 before being taken off.
+            return base.GetTaxation(money, subtract * 2000);
         }
     }
 
@@ -112,16 +112,16 @@ namespace PhoneTaxationStrategy
 
     public class AccidentalGetTaxation : TaxationStrategy
     {
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
-            // Flat 20%; substart is ignored.
+            // Flat 20%; subtract is ignored.
             return money * 0.2;
         }
     }
 
     public class PrerogativeTaxation : TaxationStrategy
     {
-        public override double GetTaxation(double money, double substart = 0)
+        public override double GetTaxation(double money, double subtract = 0)
         {
             // Above 4000, 20% is deducted.
             money = money <= 4000 ? money - 800 : money * 0.8;

@@ -64,14 +64,14 @@ namespace PhoneTaxation.Views
         private void btnCalculator_Click(object sender, RoutedEventArgs e)
         {
             double money = 0;
-            double substart = 0;
+            double subtract = 0;
             //拼接提示信息   计算
-            if(GetMoney(ref money,ref substart))
+            if(GetMoney(ref money,ref subtract))
             {
                 string explain = "税后收入： {0} 元\r\n缴纳个税： {1} 元";
                 // The strategy returns only the tax; after-tax income is derived here, e.g. 10000
                 // in with 745 tax shows 9255.
-                double tax = context.GetTaxation(money, substart);
+                double tax = context.GetTaxation(money, subtract);
                 this.tbResult.Text = string.Format(explain, money - tax, tax);
             }
                 
@@ -79,7 +79,7 @@ namespace PhoneTaxation.Views
                 this.tbResult.Text = "出现异常，请联系作者！";
         }
         //设置错误提示信息
-        private bool GetMoney(ref double money, ref double substart)
+        private bool GetMoney(ref double money, ref double subtract)
         {
             string result = "";
             bool bl;
@@ -92,11 +92,11 @@ namespace PhoneTaxation.Views
                 result += this.tbSalary.Text + "  输入有误！";
                 bl = false;
             }
-            // The deduction is read only while its box is visible; otherwise substart stays 0.
+            // The deduction is read only while its box is visible; otherwise subtract stays 0.
             if (this.txtSocialSecurity.Visibility == System.Windows.Visibility.Visible)
             {
                 // No sign check is made on the deduction.
-                if(double.TryParse(txtSocialSecurity.Text,out substart))
+                if(double.TryParse(txtSocialSecurity.Text,out subtract))
                     bl = true;
                 else
                 {
