@@ -5,14 +5,14 @@ namespace PhoneTaxationStrategy
     public abstract class WorkTaxation : TaxationStrategy
     {
         protected int[] needToSubtract;
-        protected double[] Tax;
+        protected double[] TaxLimit;
         protected double[] TaxRate;
         protected int start;
 
-        public WorkTaxation(int[] needToSubtract, Double[] Tax, Double[] TaxRate, int start)
+        public WorkTaxation(int[] needToSubtract, Double[] TaxLimit, Double[] TaxRate, int start)
         {
             this.needToSubtract = needToSubtract;
-            this.Tax = Tax;
+            this.TaxLimit = TaxLimit;
 
             this.TaxRate = TaxRate;
             this.start = start;
@@ -23,11 +23,11 @@ namespace PhoneTaxationStrategy
             // The threshold start and the caller's subtract are both taken off before any bracket
             // is looked up.
             double realMoney = money - start - subtract;
-            // Tax holds ascending bracket upper limits, parallel to TaxRate and needToSubtract.
+            // TaxLimit holds ascending bracket upper limits, parallel to TaxRate and needToSubtract.
             // The last limit is Double.MaxValue, so a bracket always matches for real numbers.
-            for (int i = 0; i < this.Tax.Length; i++)
+            for (int i = 0; i < this.TaxLimit.Length; i++)
             {
-                if (realMoney <= this.Tax[i])
+                if (realMoney <= this.TaxLimit[i])
                 {
                     // Quick deduction, e.g. PersonalTaxation, money 8500: 8500-3500=5000, bracket
                     // 9000, 5000*0.2-555=445.
