@@ -36,8 +36,7 @@ namespace PhoneTaxation
 
         private void Navigate(string str)
         {
-            Uri u = new Uri(str,UriKind.Relative);
-            this.NavigationService.Navigate(u);
+            this.NavigationService.Navigate(new Uri(str,UriKind.Relative));
         }
 
         private void ApplicationBarMenuItem_Click(object sender, EventArgs e)

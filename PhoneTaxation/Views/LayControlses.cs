@@ -16,8 +16,7 @@ namespace PhoneTaxation.Views
         public static LayControls GetLayControls(string typeName)
         {
             Assembly asm = System.Reflection.Assembly.Load("PhoneTaxation");
-            var controls = (LayControls)asm.CreateInstance("PhoneTaxation.Views." + typeName);
-            return controls;
+            return (LayControls)asm.CreateInstance("PhoneTaxation.Views." + typeName);
         }
     }
     /// <summary>
